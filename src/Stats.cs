@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Stats : MonoBehaviour {
+    public string m_level = string.Empty;
+	
+	public string GetLevel() {
+		return this.m_level;	
+	}
+	
+	public int GetLevelNum() {
+		if (this.m_level == "Level1") {
+			return 1;
+		} else if (this.m_level == "Level2")	{
+			return 2;
+		} else if (this.m_level == "Level3") {
+			return 3;
+		} else if (this.m_level == "Level4") {
+			return 4;
+		}
+		// Any other name, including the empty default, counts as level 1.
+		return 1;
+	}
+
+    public void SetBestScore(string a_level, float a_time)
+    {
+        // Always overwrites; the caller decides whether the time is better.
+        PlayerPrefs.SetFloat(a_level, a_time);
+    }
+
+    public float GetBestScore(string a_level)
+    {
+		float time = 0;
+        // Yields 0 when this level has no stored time.
+        time = PlayerPrefs.GetFloat(a_level);
+		return time;
+    }
+	
+	
+	public void WriteToDB(string a_name, float a_time, int a_level) {
+		string url = "http://www.scores-host.example/inserttime.php";
+		
+        WWWForm form = new WWWForm();
+		form.AddField("name", a_name);
+		form.AddField("time", a_time.ToString() );
+		form.AddField("level", a_level.ToString() );
+		
+		WWW www = new WWW(url, form);
+		
+		if(www.error!=null){
+			Debug.Log(www.error);
+		}else{
+			Debug.Log("Finished Uploading Number");
+		}
+	}
+}

@@ -3,6 +3,9 @@ using UnityEngine;
 public class Stats : MonoBehaviour {
     public string m_level = string.Empty;
 	
+	//Address of the scores server's page that inserts a time
+	public string m_scoresUrl = "http://www.scores-host.example/inserttime.php";
+	
 	public string GetLevel() {
 		return this.m_level;	
 	}
@@ -37,7 +40,7 @@ public class Stats : MonoBehaviour {
 	
 	
 	public void WriteToDB(string a_name, float a_time, int a_level) {
-		string url = "http://www.scores-host.example/inserttime.php";
+		string url = m_scoresUrl;
 		
         WWWForm form = new WWWForm();
 		form.AddField("name", a_name);

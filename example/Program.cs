@@ -145,6 +145,10 @@ namespace Example
 			{
 				Console.WriteLine( "level: " + Application.loadedLevelName );
 			}
+			else if ( a_what == "device" )
+			{
+				Console.WriteLine( "generation " + iPhoneSettings.generation + ", min specs " + GameObject.FindWithTag( "Scripts" ).GetComponent<iPhoneGameSettings>().HasMinSpecs() + ", keyboard turns to portrait " + iPhoneKeyboard.autorotateToPortrait + ", upside down " + iPhoneKeyboard.autorotateToPortraitUpsideDown + ", landscape right " + iPhoneKeyboard.autorotateToLandscapeRight + ", landscape left " + iPhoneKeyboard.autorotateToLandscapeLeft );
+			}
 			else if ( a_what == "scene" )
 			{
 				Engine.Scene().ForEach( a_object => Console.WriteLine( a_object.name ) );

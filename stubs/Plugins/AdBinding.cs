@@ -1,5 +1,5 @@
 // Stand-in for the banner view plugin (an ad service these machines lack), not the plugin: it keeps
-// whether a banner view is made and showing, and prints each call.
+// whether the banner view is showing, and prints each call.
 using System;
 
 public static class AdManager
@@ -9,19 +9,15 @@ public static class AdManager
 
 public static class AdBinding
 {
-	public static bool hasBanner;
-	
 	public static void createAdBanner( bool a_show )
 	{
 		Console.WriteLine( "AdBinding.createAdBanner(" + a_show + ")" );
-		hasBanner = true;
 		AdManager.adViewIsShowing = a_show;
 	}
 	
 	public static void destroyAdBanner()
 	{
 		Console.WriteLine( "AdBinding.destroyAdBanner()" );
-		hasBanner = false;
 		AdManager.adViewIsShowing = false;
 	}
 	

@@ -1,5 +1,6 @@
 // Stand-in for the Android banner ad plugin (an ad service these machines lack), not the plugin: it
-// keeps the banner that it is asked for and prints each call; no advert is fetched or shown.
+// keeps whether a banner is asked for and prints each call with its kind and place; no advert is
+// fetched or shown.
 using System;
 
 public enum AdMobAndroidAd { BANNER, IAB_BANNER }
@@ -10,12 +11,8 @@ public static class AdMobAndroid
 	public static float density = 1;
 	public static bool fill = true;
 	
-	//The banner asked for, while there is one
+	//Whether a banner was asked for and not destroyed since
 	public static bool hasBanner;
-	public static AdMobAndroidAd bannerKind;
-	public static float bannerX;
-	public static float bannerY;
-	public static bool bannerHidden;
 	
 	public static void init( string a_publisherId )
 	{
@@ -31,10 +28,6 @@ public static class AdMobAndroid
 	{
 		Console.WriteLine( "AdMobAndroid.createBanner(" + a_kind + ", " + a_x + ", " + a_y + ")" );
 		hasBanner = true;
-		bannerKind = a_kind;
-		bannerX = a_x;
-		bannerY = a_y;
-		bannerHidden = false;
 	}
 	
 	//An ad arrives for a created banner, else the plugin tells the failure
@@ -54,7 +47,6 @@ public static class AdMobAndroid
 	public static void hideBanner( bool a_hide )
 	{
 		Console.WriteLine( "AdMobAndroid.hideBanner(" + a_hide + ")" );
-		bannerHidden = a_hide;
 	}
 	
 	public static void destroyBanner()

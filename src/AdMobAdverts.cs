@@ -67,6 +67,12 @@ public class AdMobAdverts : MonoBehaviour {
 			}
 	}
 	
+	//Stop receiving the ad events once this script is gone
+	void OnDestroy () {
+		AdMobAndroidManager.receivedAdEvent -= ReceivedAdEvent;
+		AdMobAndroidManager.failedToReceiveAdEvent -= FailedToReceiveAdEvent;
+	}
+	
 	//Obtains whether the Banner is active or not
 	public bool GetBannerActive(){
 		return m_bannerActive;

@@ -443,7 +443,7 @@ public class InGameGUI : MonoBehaviour {
 				int l_levelNum = l_scripts.GetComponent<Stats>().GetLevelNum();
 				// The prompt closes first, so the write happens once per finish. The name is sent
 				// as typed, even empty.
-				l_scripts.GetComponent<Stats>().WriteToDB(m_playerName, m_timer, l_levelNum);
+				StartCoroutine(l_scripts.GetComponent<Stats>().WriteToDB(m_playerName, m_timer, l_levelNum));
 			}
 		}
 		
@@ -454,8 +454,9 @@ public class InGameGUI : MonoBehaviour {
 		if(m_tutorialStatus != 0){
 			//Check if we are doing tutorial images which switch
 			if(m_tutorialUsesDevice == true){
-				//decrease timer
-				m_tutorialSwitchImageVal -= 1f*Time.deltaTime;
+				//decrease timer, once a frame on its repaint event
+				if(Event.current.type == EventType.Repaint)
+					m_tutorialSwitchImageVal -= 1f*Time.deltaTime;
 				
 				//Check on which devices we are running
 				if(m_tutorialStatus == 2){
@@ -467,8 +468,7 @@ public class InGameGUI : MonoBehaviour {
 						//Needs updating
 						if(m_tutorialCurrentTextureIndex == 1){
 							// Switches when the countdown drops below zero, then restarts it at
-							// m_tutorialSwitchImageMax. Because OnGUI runs several times per
-							// frame, the real interval can be shorter.
+							// m_tutorialSwitchImageMax.
 							m_currentTexture = m_tutorial2;
 							m_tutorialCurrentTextureIndex = 2;
 						}else if(m_tutorialCurrentTextureIndex == 2){

@@ -128,7 +128,7 @@ public class Player : MonoBehaviour
 					{
 						if ( rigidbody.velocity.x < 0 )
 						{
-							rigidbody.AddForce( new Vector3( m_speedSlowDown, 0, 0 ) );		
+							rigidbody.velocity += new Vector3( m_speedSlowDown / rigidbody.mass * Time.deltaTime, 0, 0 );		
 							
 							// negate the other force
 							if ( rigidbody.velocity.x > 0 )
@@ -138,7 +138,7 @@ public class Player : MonoBehaviour
 						}
 						else
 						{
-							rigidbody.AddForce( new Vector3( -m_speedSlowDown, 0, 0 ) );	
+							rigidbody.velocity -= new Vector3( m_speedSlowDown / rigidbody.mass * Time.deltaTime, 0, 0 );	
 							
 							// negate the other force
 							if ( rigidbody.velocity.x < 0 )
@@ -186,7 +186,7 @@ public class Player : MonoBehaviour
 					{
 						if ( rigidbody.velocity.x < 0 )
 						{
-							rigidbody.AddForce( new Vector3( m_speedSlowDown, 0, 0 ) );		
+							rigidbody.velocity += new Vector3( m_speedSlowDown / rigidbody.mass * Time.deltaTime, 0, 0 );		
 							
 							// negate the other force
 							if ( rigidbody.velocity.x > 0 )
@@ -196,7 +196,7 @@ public class Player : MonoBehaviour
 						}
 						else
 						{
-							rigidbody.AddForce( new Vector3( -m_speedSlowDown, 0, 0 ) );
+							rigidbody.velocity -= new Vector3( m_speedSlowDown / rigidbody.mass * Time.deltaTime, 0, 0 );
 						
 							// negate the other force
 							if ( rigidbody.velocity.x < 0 )

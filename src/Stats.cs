@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Stats : MonoBehaviour {
     public string m_level = string.Empty;
@@ -39,7 +40,7 @@ public class Stats : MonoBehaviour {
     }
 	
 	
-	public void WriteToDB(string a_name, float a_time, int a_level) {
+	public IEnumerator WriteToDB(string a_name, float a_time, int a_level) {
 		string url = m_scoresUrl;
 		
         WWWForm form = new WWWForm();
@@ -48,6 +49,9 @@ public class Stats : MonoBehaviour {
 		form.AddField("level", a_level.ToString() );
 		
 		WWW www = new WWW(url, form);
+		
+		//Wait for the server's answer before reading its error
+		yield return www;
 		
 		if(www.error!=null){
 			Debug.Log(www.error);

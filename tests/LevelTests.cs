@@ -85,13 +85,14 @@ public class LevelTests
 			System.Environment.SetEnvironmentVariable( "SCORES_URL", "http://127.0.0.1:" + t_port + "/inserttime.php" );
 			Play.Start( "click Level 3 - HARD", "frames 50", "enter Finish", "frames 1", "type Ann", "click Submit", "frames 1" );
 			Assert.Null( Play.Drawn( "Submit" ) );
+			Play.Until( "Finished Uploading Number" );
 			Assert.Matches( "^name=Ann time=(0\\.99|1\\.0)[0-9]* level=3$", ScoreServer.Program.rows[ScoreServer.Program.rows.Count - 1] );
 			
 			//With no server listening the error is logged and the game goes on
 			t_server.Stop();
-			string t_out = Play.Run( "click Restart", "frames 5", "enter Finish", "frames 1", "click Submit", "click Menu" );
-			Assert.Contains( "refused", t_out );
-			Assert.Contains( "level: Menu1", t_out );
+			Play.Run( "click Restart", "frames 5", "enter Finish", "frames 1", "click Submit" );
+			Assert.Contains( "refused", Play.Until( "refused" ) );
+			Assert.Contains( "level: Menu1", Play.Run( "click Menu" ) );
 		}
 		finally
 		{

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -38,6 +39,18 @@ public static class Play
 			Example.Program.Run( t_line );
 		}
 		return t_out.ToString();
+	}
+	
+	//Runs a frame a tenth of a second until the output holds the text, for at most ten seconds
+	public static string Until( string a_text )
+	{
+		string t_out = string.Empty;
+		for ( int t_wait = 0; t_wait < 100 && !t_out.Contains( a_text ); t_wait++ )
+		{
+			Thread.Sleep( 100 );
+			t_out += Run( "frames 1" );
+		}
+		return t_out;
 	}
 	
 	//The control that the last frame drew with this text, or null

@@ -8,11 +8,13 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
+		public float mass = 1;
+		internal Vector3 m_force;
 		
-		//Mass 1: the force changes the velocity at once by force x fixed step
+		//Kept until the frame's physics step, which changes the velocity by force / mass x fixed step
 		public void AddForce( Vector3 a_force )
 		{
-			velocity = velocity + a_force * Time.fixedDeltaTime;
+			m_force = m_force + a_force;
 		}
 	}
 	

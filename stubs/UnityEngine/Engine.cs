@@ -2,6 +2,7 @@
 // engine keeps to itself. The host registers a builder for each scene name, loads the first scene,
 // feeds the input and runs the frames; each frame sends the scripts their messages by name.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -11,6 +12,7 @@ namespace UnityEngine
 	{
 		internal static List<GameObject> m_scene = new List<GameObject>();
 		internal static List<Object> m_destroys = new List<Object>();
+		internal static List<KeyValuePair<MonoBehaviour, IEnumerator>> m_routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 		
 		//One builder a scene name, for Application.LoadLevel
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -63,8 +65,9 @@ namespace UnityEngine
 			scenes[a_name]();
 		}
 		
-		//One frame: Start on new components, FixedUpdate, the rigidbodies' move, Update, OnGUI,
-		//then the destroys and a pending scene switch
+		//One frame: Start on new components, FixedUpdate, the physics step (forces, then the move),
+		//Update, the coroutines, OnGUI for a layout and a repaint, then the destroys and a pending
+		//scene switch
 		public static void Step()
 		{
 			foreach ( Component t_component in Live() )
@@ -81,14 +84,33 @@ namespace UnityEngine
 				Rigidbody t_body = t_component as Rigidbody;
 				if ( t_body != null )
 				{
+					t_body.velocity = t_body.velocity + t_body.m_force * ( Time.fixedDeltaTime / t_body.mass );
+					t_body.m_force = new Vector3();
 					t_body.transform.position = t_body.transform.position + t_body.velocity * Time.fixedDeltaTime;
 				}
 			}
 			Broadcast( "Update" );
-			GUI.drawn.Clear();
-			GUI.skin = null;
-			GUI.color = Color.white;
-			Broadcast( "OnGUI" );
+			//A routine waits while its WWW is not done, and ends with its object
+			foreach ( KeyValuePair<MonoBehaviour, IEnumerator> t_routine in m_routines.ToArray() )
+			{
+				WWW t_www = t_routine.Value.Current as WWW;
+				if ( t_routine.Key && t_www != null && !t_www.isDone )
+				{
+					continue;
+				}
+				if ( !t_routine.Key || !t_routine.Value.MoveNext() )
+				{
+					m_routines.Remove( t_routine );
+				}
+			}
+			foreach ( EventType t_type in new EventType[] { EventType.Layout, EventType.Repaint } )
+			{
+				Event.current.type = t_type;
+				GUI.drawn.Clear();
+				GUI.skin = null;
+				GUI.color = Color.white;
+				Broadcast( "OnGUI" );
+			}
 			
 			Time.time += Time.fixedDeltaTime;
 			click = null;

@@ -21,6 +21,15 @@ namespace UnityEngine
 		}
 	}
 	
+	public enum EventType { Layout, Repaint }
+	
+	//The event that OnGUI answers; each frame sends a layout, then a repaint
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	}
+	
 	public static class GUI
 	{
 		public class Control
@@ -57,17 +66,17 @@ namespace UnityEngine
 			Draw( "DrawTexture", a_rect, null, a_image );
 		}
 		
-		//True when the host's click of this frame lies in the button
+		//True on the repaint when the host's click of this frame lies in the button
 		public static bool Button( Rect a_rect, string a_text )
 		{
 			Draw( "Button", a_rect, a_text, null );
-			return Engine.click.HasValue && a_rect.Contains( Engine.click.Value );
+			return Event.current.type == EventType.Repaint && Engine.click.HasValue && a_rect.Contains( Engine.click.Value );
 		}
 		
-		//The text with what the host typed this frame, cut to the maximum length
+		//On the repaint, the text with what the host typed this frame, cut to the maximum length
 		public static string TextField( Rect a_rect, string a_text, int a_maxLength )
 		{
-			string t_text = a_text + Engine.typed;
+			string t_text = Event.current.type == EventType.Repaint ? a_text + Engine.typed : a_text;
 			if ( t_text.Length > a_maxLength )
 			{
 				t_text = t_text.Substring( 0, a_maxLength );

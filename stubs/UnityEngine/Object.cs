@@ -1,6 +1,7 @@
 // Stand-in for the game engine (UnityEngine), not the engine: its plain object model of objects,
 // components and the scene, with only the members that the game's scripts and the example call.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -69,6 +70,15 @@ namespace UnityEngine
 		public static void print( object a_message )
 		{
 			Debug.Log( a_message );
+		}
+		
+		//Runs the routine to its first yield; the frames run the rest while this object lives
+		public void StartCoroutine( IEnumerator a_routine )
+		{
+			if ( a_routine.MoveNext() )
+			{
+				Engine.m_routines.Add( new KeyValuePair<MonoBehaviour, IEnumerator>( this, a_routine ) );
+			}
 		}
 	}
 	
@@ -140,6 +150,7 @@ namespace UnityEngine
 			m_destroyed = true;
 			foreach ( Component t_component in m_components )
 			{
+				Engine.Send( t_component, "OnDestroy", null );
 				t_component.m_destroyed = true;
 			}
 		}

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -100,12 +101,21 @@ namespace UnityEngine
 		}
 	}
 	
-	//Posts the form and waits for the answer: error is null on success, else it tells the failure
+	//Posts the form in the background: isDone once the answer is in; error is null until then and
+	//on success, else it tells the failure
 	public class WWW
 	{
-		public string error;
+		private Task<string> m_post;
 		
 		public WWW( string a_url, WWWForm a_form )
+		{
+			m_post = Task.Run( () => Post( a_url, a_form ) );
+		}
+		
+		public bool isDone { get { return m_post.IsCompleted; } }
+		public string error { get { return isDone ? m_post.Result : null; } }
+		
+		private static string Post( string a_url, WWWForm a_form )
 		{
 			try
 			{
@@ -115,14 +125,15 @@ namespace UnityEngine
 					HttpResponseMessage t_answer = t_client.PostAsync( a_url, new FormUrlEncodedContent( a_form.m_fields ) ).Result;
 					if ( !t_answer.IsSuccessStatusCode )
 					{
-						error = (int)t_answer.StatusCode + " " + t_answer.ReasonPhrase;
+						return (int)t_answer.StatusCode + " " + t_answer.ReasonPhrase;
 					}
 				}
 			}
 			catch ( Exception t_error )
 			{
-				error = t_error.GetBaseException().Message;
+				return t_error.GetBaseException().Message;
 			}
+			return null;
 		}
 	}
 	

@@ -7,7 +7,7 @@ using System.Collections;
 public class DestructionTrigger : MonoBehaviour {
 	
 	//# of objects added as dynamicly (dont know how many)
-	private System.Collections.ArrayList m_destructionObjects = new System.Collections.ArrayList();
+	private ArrayList m_destructionObjects = new ArrayList();
 
 	//Objects that can be specified direclty via the editor
 	public GameObject[] m_directLinkDestructionObjects;

@@ -183,7 +183,7 @@ public class InGameGUI : MonoBehaviour {
 		m_playerName = string.Empty;
 	
 		//Obtain the stats for our current level
-		GameObject l_scripts = GameObject.FindWithTag("Scripts") as GameObject;		
+		GameObject l_scripts = GameObject.FindWithTag("Scripts");		
 		// Needs an object tagged "Scripts" with Stats. A best time of 0 or less means none is
 		// stored yet.
 		m_bestTime = l_scripts.GetComponent<Stats>().GetBestScore(l_scripts.GetComponent<Stats>().GetLevel());
@@ -259,7 +259,7 @@ public class InGameGUI : MonoBehaviour {
 			//Check if we beat the best time
 			if(m_timer < m_bestTime || m_bestTime <= 0){
 				//Save the time
-				GameObject l_scripts = GameObject.FindWithTag("Scripts") as GameObject;
+				GameObject l_scripts = GameObject.FindWithTag("Scripts");
 				// Runs once after finish. It saves when the run is faster or when no earlier best
 				// exists (0 or less).
 				l_scripts.GetComponent<Stats>().SetBestScore(l_scripts.GetComponent<Stats>().GetLevel(),m_timer);
@@ -281,7 +281,7 @@ public class InGameGUI : MonoBehaviour {
 	/// </summary>
 	void OnGUI(){
 		//Cache our scripts
-		GameObject l_scripts = GameObject.FindWithTag("Scripts") as GameObject;
+		GameObject l_scripts = GameObject.FindWithTag("Scripts");
 		
 		//Sizes our vectors if no banner is shown
 		Vector2 l_vec1 = new Vector2(200,60);
@@ -372,11 +372,8 @@ public class InGameGUI : MonoBehaviour {
 				m_effectButtonClick.audio.Play();
 			}
 			
-			//Cache our scripts
-			GameObject l_scripts1 = GameObject.FindWithTag("Scripts") as GameObject;
-			
 			//Retry level
-			Application.LoadLevel(l_scripts1.GetComponent<Stats>().GetLevel());
+			Application.LoadLevel(l_scripts.GetComponent<Stats>().GetLevel());
 		}
 		
 		//Main menu button
@@ -415,7 +412,7 @@ public class InGameGUI : MonoBehaviour {
 			l_unSkinLabel = CorrectSizeBasedOnRatio(l_unSkinLabel);
 			
 			//Write label to tell players to submit the score
-			GUI.Label(new Rect(Screen.width/2-l_unSkinLabel.x/2,(((float)Screen.height/2f)/1.2f)-(l_unSkinLabel.y/2f),l_unSkinLabel.x,l_unSkinLabel.y),"You can submit your time online to see if you make it into the top 10 around the world? Just enter your name below and hit SUBMIT.");
+			GUI.Label(new Rect(Screen.width/2-l_unSkinLabel.x/2,((Screen.height/2f)/1.2f)-(l_unSkinLabel.y/2f),l_unSkinLabel.x,l_unSkinLabel.y),"You can submit your time online to see if you make it into the top 10 around the world? Just enter your name below and hit SUBMIT.");
 			
 			//Dimensions of skinned GUI
 			Vector2 l_skinned = new Vector2(300,40);
@@ -426,10 +423,10 @@ public class InGameGUI : MonoBehaviour {
 			l_btnDimensions = CorrectSizeBasedOnRatio(l_btnDimensions);
 			
 			//The text field for the name
-			m_playerName = GUI.TextField(new Rect(Screen.width/2-l_skinned.x/2-(l_btnDimensions.x/2f),(((float)Screen.height/2f)/1.2f)+(l_unSkinLabel.y/2f)+CorrectSizeBasedOnRatioX(20f),l_skinned.x,l_skinned.y),m_playerName,154);
+			m_playerName = GUI.TextField(new Rect(Screen.width/2-l_skinned.x/2-(l_btnDimensions.x/2f),((Screen.height/2f)/1.2f)+(l_unSkinLabel.y/2f)+CorrectSizeBasedOnRatioX(20f),l_skinned.x,l_skinned.y),m_playerName,154);
 			
 			//Check for click to submit time button
-			if(GUI.Button(new Rect(Screen.width/2+(l_btnDimensions.x/2f)+CorrectSizeBasedOnRatioX(5f),(((float)Screen.height/2f)/1.2f)+(l_unSkinLabel.y/2f)+CorrectSizeBasedOnRatioX(20f),l_btnDimensions.x,l_btnDimensions.y),"Submit")){
+			if(GUI.Button(new Rect(Screen.width/2+(l_btnDimensions.x/2f)+CorrectSizeBasedOnRatioX(5f),((Screen.height/2f)/1.2f)+(l_unSkinLabel.y/2f)+CorrectSizeBasedOnRatioX(20f),l_btnDimensions.x,l_btnDimensions.y),"Submit")){
 				//Play the click sound if it is not already playing
 				if(m_effectButtonClick && m_effectButtonClick.audio.isPlaying == false){
 					//Play the effect

@@ -33,22 +33,18 @@ public class Stats : MonoBehaviour {
 
     public float GetBestScore(string a_level)
     {
-		float time = 0;
         // Yields 0 when this level has no stored time.
-        time = PlayerPrefs.GetFloat(a_level);
-		return time;
+        return PlayerPrefs.GetFloat(a_level);
     }
 	
 	
 	public IEnumerator WriteToDB(string a_name, float a_time, int a_level) {
-		string url = m_scoresUrl;
-		
         WWWForm form = new WWWForm();
 		form.AddField("name", a_name);
 		form.AddField("time", a_time.ToString() );
 		form.AddField("level", a_level.ToString() );
 		
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(m_scoresUrl, form);
 		
 		//Wait for the server's answer before reading its error
 		yield return www;

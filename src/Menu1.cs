@@ -129,9 +129,9 @@ public class Menu1 : MonoBehaviour
 		// background
 		if ( m_backgroundTexture )
 		{
-			// Stretched to cover the whole screen, since 1024x768 scaled by the ratio equals the
-			// screen size.
-			Vector2 t_bgSize = new Vector2( 1024, 768 );
+			// Stretched to cover the whole screen, since the base resolution scaled by the ratio
+			// equals the screen size.
+			Vector2 t_bgSize = m_baseScreenResolution;
 			t_bgSize = CorrectSizeBasedOnRatio( t_bgSize );
 			GUI.DrawTexture( new Rect( 0, 0, t_bgSize.x, t_bgSize.y ), m_backgroundTexture );
 		}

@@ -15,10 +15,10 @@ public class InGameGUI : MonoBehaviour {
 	//Skin to be used on GUI for small resolution
 	public GUISkin m_GUISkin480;
 	
-	//Skin to be used on GUI for enter leaderboard screen
+	//Skin to be used on GUI for enter leaderboard screen small resolution
 	public GUISkin m_GUISkin480EnterName;
 	
-	//Skin to be used on GUI for enter leaderboard screen small resolution
+	//Skin to be used on GUI for enter leaderboard screen
 	public GUISkin m_GUISkin1024EnterName;
 	
 	//Retry button for level enabled/disabled
@@ -284,16 +284,16 @@ public class InGameGUI : MonoBehaviour {
 		GameObject l_scripts = GameObject.FindWithTag("Scripts");
 		
 		//Sizes our vectors if no banner is shown
-		Vector2 l_vec1 = new Vector2(200,60);
+		Vector2 l_labelSize = new Vector2(200,60);
 		// With a banner, the buttons sit at y = 90 and the labels at 90 + 45 = 135.
-		float l_correctedVecSizeY = l_vec1.y+30;
+		float l_buttonPosY = l_labelSize.y+30;
 		float l_pixelOffsetY = 45;
 		
 		//Remove corrections for banner if not showing
 		if(AdManager.adViewIsShowing == false && l_scripts.GetComponent<AdMobAdverts>().GetBannerActive() == false){
 			// Without any banner, the buttons move up to y = 30 and the labels to 75.
-			l_vec1 = new Vector2(200,30);
-			l_correctedVecSizeY = 30;
+			l_labelSize = new Vector2(200,30);
+			l_buttonPosY = 30;
 		}
 		
 		//Customize and display GUI
@@ -315,7 +315,7 @@ public class InGameGUI : MonoBehaviour {
 		string l_lowestTime = "Best Time: " + string.Format("{00:00.00}",m_bestTime);
 		
 		//General GUI corrections
-		l_vec1 = CorrectSizeBasedOnRatio(l_vec1);
+		l_labelSize = CorrectSizeBasedOnRatio(l_labelSize);
 		// Width scales with the screen. The label is right-aligned 35 pixels from the edge.
 		float l_lowestTimeLabelCorrectedWidth = CorrectSizeBasedOnRatioX(240f);
 		
@@ -341,7 +341,7 @@ public class InGameGUI : MonoBehaviour {
 			}
 			
 			// Drawn only when a best time exists.
-			GUI.Label(new Rect(Screen.width-35-l_lowestTimeLabelCorrectedWidth,l_correctedVecSizeY+l_pixelOffsetY,l_lowestTimeLabelCorrectedWidth,l_vec1.y),l_lowestTime);
+			GUI.Label(new Rect(Screen.width-35-l_lowestTimeLabelCorrectedWidth,l_buttonPosY+l_pixelOffsetY,l_lowestTimeLabelCorrectedWidth,l_labelSize.y),l_lowestTime);
 		}
 		
 		
@@ -360,12 +360,12 @@ public class InGameGUI : MonoBehaviour {
 		}
 		
 		//Display the timer
-		GUI.Label(new Rect(35,l_correctedVecSizeY+l_pixelOffsetY,l_vec1.x,l_vec1.y),l_timerString);
+		GUI.Label(new Rect(35,l_buttonPosY+l_pixelOffsetY,l_labelSize.x,l_labelSize.y),l_timerString);
 		// Reset so the buttons draw in white.
 		GUI.color = Color.white;
 		
 		//Retry button
-		if(GUI.Button(new Rect(35,l_correctedVecSizeY,l_btnWidth,l_btnHeight),"Restart")){
+		if(GUI.Button(new Rect(35,l_buttonPosY,l_btnWidth,l_btnHeight),"Restart")){
 			//Play the click sound if it is not already playing
 			if(m_effectButtonClick && m_effectButtonClick.audio.isPlaying == false){
 				//Play the effect
@@ -379,7 +379,7 @@ public class InGameGUI : MonoBehaviour {
 		//Main menu button
 		GUI.color = Color.white;
 		// Mirrors Restart at the right edge. The banner is destroyed before the menu loads.
-		if(GUI.Button(new Rect(Screen.width-35-l_btnWidth,l_correctedVecSizeY,l_btnWidth,l_btnHeight),"Menu")){
+		if(GUI.Button(new Rect(Screen.width-35-l_btnWidth,l_buttonPosY,l_btnWidth,l_btnHeight),"Menu")){
 			//Play the click sound if it is not already playing
 			if(m_effectButtonClick && m_effectButtonClick.audio.isPlaying == false){
 				//Play the effect
@@ -407,26 +407,26 @@ public class InGameGUI : MonoBehaviour {
 			}
 			
 			//Vector holding new label dimensions
-			Vector2 l_unSkinLabel = new Vector2(650,100);
+			Vector2 l_promptSize = new Vector2(650,100);
 			// 650x100 is scaled. The label's vertical centre is height/2/1.2, e.g. 768 gives 320.
-			l_unSkinLabel = CorrectSizeBasedOnRatio(l_unSkinLabel);
+			l_promptSize = CorrectSizeBasedOnRatio(l_promptSize);
 			
 			//Write label to tell players to submit the score
-			GUI.Label(new Rect(Screen.width/2-l_unSkinLabel.x/2,((Screen.height/2f)/1.2f)-(l_unSkinLabel.y/2f),l_unSkinLabel.x,l_unSkinLabel.y),"You can submit your time online to see if you make it into the top 10 around the world? Just enter your name below and hit SUBMIT.");
+			GUI.Label(new Rect(Screen.width/2-l_promptSize.x/2,((Screen.height/2f)/1.2f)-(l_promptSize.y/2f),l_promptSize.x,l_promptSize.y),"You can submit your time online to see if you make it into the top 10 around the world? Just enter your name below and hit SUBMIT.");
 			
 			//Dimensions of skinned GUI
-			Vector2 l_skinned = new Vector2(300,40);
+			Vector2 l_nameFieldSize = new Vector2(300,40);
 			// The field and button are placed side by side, centred together about the screen
 			// middle.
-			l_skinned = CorrectSizeBasedOnRatio(l_skinned);
+			l_nameFieldSize = CorrectSizeBasedOnRatio(l_nameFieldSize);
 			Vector2 l_btnDimensions = new Vector2(150,40);
 			l_btnDimensions = CorrectSizeBasedOnRatio(l_btnDimensions);
 			
 			//The text field for the name
-			m_playerName = GUI.TextField(new Rect(Screen.width/2-l_skinned.x/2-(l_btnDimensions.x/2f),((Screen.height/2f)/1.2f)+(l_unSkinLabel.y/2f)+CorrectSizeBasedOnRatioX(20f),l_skinned.x,l_skinned.y),m_playerName,154);
+			m_playerName = GUI.TextField(new Rect(Screen.width/2-l_nameFieldSize.x/2-(l_btnDimensions.x/2f),((Screen.height/2f)/1.2f)+(l_promptSize.y/2f)+CorrectSizeBasedOnRatioX(20f),l_nameFieldSize.x,l_nameFieldSize.y),m_playerName,154);
 			
 			//Check for click to submit time button
-			if(GUI.Button(new Rect(Screen.width/2+(l_btnDimensions.x/2f)+CorrectSizeBasedOnRatioX(5f),((Screen.height/2f)/1.2f)+(l_unSkinLabel.y/2f)+CorrectSizeBasedOnRatioX(20f),l_btnDimensions.x,l_btnDimensions.y),"Submit")){
+			if(GUI.Button(new Rect(Screen.width/2+(l_btnDimensions.x/2f)+CorrectSizeBasedOnRatioX(5f),((Screen.height/2f)/1.2f)+(l_promptSize.y/2f)+CorrectSizeBasedOnRatioX(20f),l_btnDimensions.x,l_btnDimensions.y),"Submit")){
 				//Play the click sound if it is not already playing
 				if(m_effectButtonClick && m_effectButtonClick.audio.isPlaying == false){
 					//Play the effect

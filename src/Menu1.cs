@@ -314,13 +314,13 @@ public class Menu1 : MonoBehaviour
 		}
 		
 		// facebook button
-		float t_xOffset = 30;
+		float t_iconGap = 30;
 		float t_xPos = 840;
 		float t_yPos = 140;
-		float t_width1 = 117;
-		float t_height1 = 118;
+		float t_iconWidth = 117;
+		float t_iconHeight = 118;
 		Vector2 t_styledBoxPos = new Vector2( t_xPos, t_yPos );
-		Vector2 t_styledBoxSize = new Vector2( t_width1, t_height1 );
+		Vector2 t_styledBoxSize = new Vector2( t_iconWidth, t_iconHeight );
 		t_styledBoxPos = CorrectSizeBasedOnRatio( t_styledBoxPos );
 		t_styledBoxSize = CorrectSizeBasedOnRatio( t_styledBoxSize );
 		if ( GUI.Button( new Rect( t_styledBoxPos.x, t_styledBoxPos.y, t_styledBoxSize.x, t_styledBoxSize.y ), string.Empty ) )
@@ -350,7 +350,7 @@ public class Menu1 : MonoBehaviour
 		}
 		
 		// twitter button
-		t_styledBoxPos = new Vector2( t_xPos, t_yPos + t_height1 + t_xOffset );
+		t_styledBoxPos = new Vector2( t_xPos, t_yPos + t_iconHeight + t_iconGap );
 		t_styledBoxPos = CorrectSizeBasedOnRatio( t_styledBoxPos );
 		if ( GUI.Button( new Rect( t_styledBoxPos.x, t_styledBoxPos.y, t_styledBoxSize.x, t_styledBoxSize.y ), string.Empty ) )
         {
@@ -379,7 +379,7 @@ public class Menu1 : MonoBehaviour
 		}
 		
 		// youtube button
-		t_styledBoxPos = new Vector2( t_xPos, t_yPos + ( t_height1 + t_xOffset ) * 2 );
+		t_styledBoxPos = new Vector2( t_xPos, t_yPos + ( t_iconHeight + t_iconGap ) * 2 );
 		t_styledBoxPos = CorrectSizeBasedOnRatio( t_styledBoxPos );
 		if ( GUI.Button( new Rect( t_styledBoxPos.x, t_styledBoxPos.y, t_styledBoxSize.x, t_styledBoxSize.y ), string.Empty ) )
         {
@@ -419,17 +419,17 @@ public class Menu1 : MonoBehaviour
 					}
 				}
 				
-				float t_width2 = 130;
-				float t_height2 = 50;
+				float t_fullScreenWidth = 130;
+				float t_fullScreenHeight = 50;
 				// Reused here as the right and top margin, 6 design units each.
-				t_width1 = 6;
-				t_height1 = 6;
-				Vector2 t_fullScreenPos = new Vector2( t_width2, t_height2 );
-				t_fullScreenPos = CorrectSizeBasedOnRatio( t_fullScreenPos );
+				t_iconWidth = 6;
+				t_iconHeight = 6;
+				Vector2 t_fullScreenSize = new Vector2( t_fullScreenWidth, t_fullScreenHeight );
+				t_fullScreenSize = CorrectSizeBasedOnRatio( t_fullScreenSize );
 
 				// Anchored to the right edge using the real screen width, then inset by the scaled
 				// margin.
-				if ( GUI.Button( new Rect( Screen.width - t_fullScreenPos.x - CorrectSizeBasedOnRatioX( t_width1 ), CorrectSizeBasedOnRatioY( t_height1 ), t_fullScreenPos.x, t_fullScreenPos.y ), "Fullscreen" ) )
+				if ( GUI.Button( new Rect( Screen.width - t_fullScreenSize.x - CorrectSizeBasedOnRatioX( t_iconWidth ), CorrectSizeBasedOnRatioY( t_iconHeight ), t_fullScreenSize.x, t_fullScreenSize.y ), "Fullscreen" ) )
 				{
 					if ( m_effectButtonClick && !m_effectButtonClick.audio.isPlaying )
 					{

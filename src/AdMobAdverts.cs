@@ -7,7 +7,7 @@ using UnityEngine;
 public class AdMobAdverts : MonoBehaviour {
 	
 	//Android publisher id obtained from www.admob.com
-	string adMobPubliserId =  "YOUR_ADMOB_PUBLISHER_ID";
+	string adMobPublisherId =  "YOUR_ADMOB_PUBLISHER_ID";
 	
 	//Activate a timer on refreshing the banner advert
 	public bool m_refreshBannerWithTimer = true;
@@ -27,11 +27,11 @@ public class AdMobAdverts : MonoBehaviour {
 	//Initialize the Banner ads.
 	void Start () {
 			//Start the service inorder to recieve ads.
-			AdMobAndroid.init (adMobPubliserId);
+			AdMobAndroid.init (adMobPublisherId);
 		
 			//Obtaining the density of the screen so that the
 			//ads can be placed at the top middle of the screen
-			float power = AdMobAndroid.getScreenDensity();
+			float l_density = AdMobAndroid.getScreenDensity();
 			
 			//Check that we have recieved an advert
 			//This happens if we recieve an event for the Event handler
@@ -45,10 +45,10 @@ public class AdMobAdverts : MonoBehaviour {
 			if(isTablet() == true){
 				// Centres the banner: half the screen width minus half the banner width scaled by
 				// density. At width 1280 and density 2: 640 - 468 = 172.
-				AdMobAndroid.createBanner( AdMobAndroidAd.IAB_BANNER, Screen.width/2 - (468*power/2), 0 );
+				AdMobAndroid.createBanner( AdMobAndroidAd.IAB_BANNER, Screen.width/2 - (468*l_density/2), 0 );
 			}else{
 				// Phone banner is 320 wide. At width 720 and density 1.5: 360 - 240 = 120.
-				AdMobAndroid.createBanner( AdMobAndroidAd.BANNER, Screen.width/2 - (320*power/2), 0 );
+				AdMobAndroid.createBanner( AdMobAndroidAd.BANNER, Screen.width/2 - (320*l_density/2), 0 );
 			}
 		
 			//Refresh the ad banner

@@ -75,49 +75,49 @@ public class Player : MonoBehaviour
 					}
 					
 					// how fast to move the object
-					float t_speedMoveLeft = m_speedHoz;
+					float t_speedMove = m_speedHoz;
 					
 					// face the correct direction
 					if ( iPhoneSettings.screenOrientation == iPhoneScreenOrientation.Landscape )
 					{
 						if ( m_accelerometerPosY > 0 )
 						{
-							t_speedMoveLeft = -t_speedMoveLeft;		
+							t_speedMove = -t_speedMove;		
 						}
 						
 						// if its going the opposite direction, easily allow an immediate change
 						if ( rigidbody.velocity.x > 0 && m_accelerometerPosY > 0 )
 						{
-							rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+							rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 						}
 						else if ( rigidbody.velocity.x < 0 && m_accelerometerPosY < 0 )
 						{
-							rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+							rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 						}
 						else if ( rigidbody.velocity.x > -m_speedHozMax && rigidbody.velocity.x < m_speedHozMax )
 						{
-							rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+							rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 						}
 					}
 					else
 					{
 						if ( m_accelerometerPosY < 0 )
 						{
-							t_speedMoveLeft = -t_speedMoveLeft;
+							t_speedMove = -t_speedMove;
 						}
 						
 						// if its going the opposite direction, easily allow an immediate change
 						if ( rigidbody.velocity.x > 0 && m_accelerometerPosY < 0 )
 						{
-							rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+							rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 						}
 						else if ( rigidbody.velocity.x < 0 && m_accelerometerPosY > 0 )
 						{
-							rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+							rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 						}
 						else if ( rigidbody.velocity.x > -m_speedHozMax && rigidbody.velocity.x < m_speedHozMax )
 						{
-							rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+							rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 						}					
 					}				
 				}
@@ -157,26 +157,26 @@ public class Player : MonoBehaviour
 					GameObject.FindWithTag( "Scripts" ).GetComponent<InGameGUI>().m_tutorialStatus = 0;	
 					
 					// how fast to move the object
-					float t_speedMoveLeft = m_speedHoz;
+					float t_speedMove = m_speedHoz;
 					
 					// face the correct direction
 					if ( Input.GetAxis( "Horizontal" ) < 0 )
 					{
-						t_speedMoveLeft = -t_speedMoveLeft;		
+						t_speedMove = -t_speedMove;		
 					}
 					
 					// if its going the opposite direction, easily allow an immediate change
 					if ( rigidbody.velocity.x > 0 && Input.GetAxis( "Horizontal" ) < 0 )
 					{
-						rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+						rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 					}
 					else if ( rigidbody.velocity.x < 0 && Input.GetAxis( "Horizontal" ) > 0 )
 					{
-						rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+						rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 					}
 					else if ( rigidbody.velocity.x > -m_speedHozMax && rigidbody.velocity.x < m_speedHozMax )
 					{
-						rigidbody.AddForce( new Vector3( t_speedMoveLeft, 0, 0 ) );
+						rigidbody.AddForce( new Vector3( t_speedMove, 0, 0 ) );
 					}
 				}
 				else

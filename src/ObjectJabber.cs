@@ -14,8 +14,8 @@ public class ObjectJabber : MonoBehaviour
 	private bool	m_moveOut					= true;
 	private float	m_moveDistance				= 0;
 	private Vector3	m_originalPos;
-	private float	m_startTime;
-	private float	m_randomTime;
+	private float	m_pauseTimer;
+	private float	m_pauseTime;
 	
 	/// <summary>
 	/// The first stroke also waits the 1.5-second pause.
@@ -23,16 +23,16 @@ public class ObjectJabber : MonoBehaviour
 	void Start()
 	{
 		m_originalPos = transform.position;
-		m_randomTime = 1.5f;
-		m_startTime = m_randomTime;
+		m_pauseTime = 1.5f;
+		m_pauseTimer = m_pauseTime;
 	}
 
 	// Update is called once per frame
 	void Update () 
 	{
-		if ( m_startTime > 0 )
+		if ( m_pauseTimer > 0 )
 		{
-			m_startTime -= 1 * Time.deltaTime;
+			m_pauseTimer -= 1 * Time.deltaTime;
 			return;	
 		}
 		
@@ -44,7 +44,7 @@ public class ObjectJabber : MonoBehaviour
 			if ( m_moveDistance >= m_moveDistanceMax )
 			{
 				m_moveOut = false;
-				m_startTime = m_randomTime;
+				m_pauseTimer = m_pauseTime;
 			}
 		}
 		else
@@ -54,7 +54,7 @@ public class ObjectJabber : MonoBehaviour
 			if ( m_moveDistance <= 0 )
 			{
 				m_moveOut = true;
-				m_startTime = m_randomTime;
+				m_pauseTimer = m_pauseTime;
 			}
 		}
 		

@@ -26,10 +26,10 @@ public class Spawner : MonoBehaviour {
 			if(m_objectToSpawn && m_destructionTrigger)	//check they r not null
 			{
 				//make a new object
-				GameObject temp = Instantiate(m_objectToSpawn, transform.position, m_objectToSpawn.transform.rotation) as GameObject;
+				GameObject l_spawnedObject = Instantiate(m_objectToSpawn, transform.position, m_objectToSpawn.transform.rotation) as GameObject;
 				if(m_destructionTrigger)
 				{
-					m_destructionTrigger.GetComponent<DestructionTrigger>().Register(temp);	//add new object to the array of the destructions trigger
+					m_destructionTrigger.GetComponent<DestructionTrigger>().Register(l_spawnedObject);	//add new object to the array of the destructions trigger
 				}
 			}
 			// Runs even if nothing spawned; any overshoot is dropped, so each interval is at least
